@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
+using sdpApi1.Enum;
+using sdpApi1.Exceptions;
 
 namespace sdpApi1
 {

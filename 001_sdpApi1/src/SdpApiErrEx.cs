@@ -1,4 +1,5 @@
 using System;
+using sdpApi1.Enum;
 
 namespace sdpApi1
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace sdpApi1
+namespace sdpApi1.Enum
 {
     #region Enumerations_And_Classes
 
@@ -20,6 +20,8 @@ namespace sdpApi1
             fmcP1 = 0x04,
             fmcP2 = 0x08,
             tyco = 0x10,
+            Arduino = 0x20,
+            uLinkA = 0x40,
 
             None = 0x1000,
             /// <summary>

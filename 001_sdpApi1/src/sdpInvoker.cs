@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
-using Invokables;
 
 
-namespace sdpApi1
+namespace sdpApi1.Enum
 {
     #region Enums
     /// <summary>

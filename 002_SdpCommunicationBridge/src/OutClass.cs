@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Net.NetworkInformation;
-using SDP;
+using sdpApi1;
 
 
 namespace SdpCommunicationBridge
