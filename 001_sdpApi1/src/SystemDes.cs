@@ -12,7 +12,8 @@ namespace sdpApi1
     /// </summary>
     public class SystemDes
     {
-        private List<SdpDaughterDesc> daughterBoards_;
+        // Starts empty, so a Refresh that fails in the constructor leaves no board rather than null.
+        private List<SdpDaughterDesc> daughterBoards_ = new List<SdpDaughterDesc>();
 
         private SdpBase sdp;
 
@@ -74,8 +75,8 @@ namespace sdpApi1
             {
                 daughterBoards_ = new List<SdpDaughterDesc>(numEeproms);
 
-                // A board that fails to parse is dropped silently, so the list can hold fewer than
-                // numEeproms entries.
+                // A board that fails to parse is reported and ends the parse, since offset may stand
+                // inside its record; the list can then hold fewer than numEeproms entries.
                 for (int i = 0; i < numEeproms; ++i)
                 {
                     try
@@ -84,7 +85,11 @@ namespace sdpApi1
                         // parsed in order from the start of the buffer.
                         daughterBoards_.Add(new SdpDaughterDesc(sdp.ControllerType, des, ref offset));
                     }
-                    catch (Exception) { }
+                    catch (Exception e)
+                    {
+                        SDPExCatcher.handleException(sdp.uniqueDeviceId, e);
+                        break;
+                    }
                 }
 
             }

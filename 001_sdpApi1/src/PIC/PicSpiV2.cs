@@ -567,9 +567,9 @@ namespace sdpApi1.PIC
                 throw new ArgumentOutOfRangeException(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(0x5EEC));
             }
 
-            // Frame length in bytes from the word size in bits, e.g. writeWordSize 24 gives 3.
-            // writeData must hold a whole number of these frames.
-            int frameBytes = writeWordSize / 8;
+            // Frame length in bytes from the word size in bits, rounded up to whole bytes, e.g.
+            // writeWordSize 24 gives 3 and 4 gives 1. writeData must hold a whole number of frames.
+            int frameBytes = (writeWordSize + 7) / 8;
             if (writeData.Length < 1) {
                 throw new ArgumentOutOfRangeException(GetArgumentOutOfRangeString(false));
             }
@@ -584,6 +584,7 @@ namespace sdpApi1.PIC
             // of 22.
             int numIterate = frameBytes / MAXSPISIZE; int remainder = frameBytes % MAXSPISIZE;
             numIterate += remainder == 0 ? 0 : 1; //in case frameBytes / MAXSPISIZE doesn't divide equally.
+            remainder = remainder == 0 ? MAXSPISIZE : remainder; // an exact multiple ends on a full chunk
             byte[] txData = new byte[frameBytes];
 
             for (int i = 0; i < writeData.Length; i += frameBytes) {
@@ -618,8 +619,8 @@ namespace sdpApi1.PIC
                 throw new ArgumentOutOfRangeException(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(0x5F92));
             }
 
-            int frameBytesWrite = writeWordSize / 8;
-            int frameBytesRead = readWordSize / 8;
+            int frameBytesWrite = (writeWordSize + 7) / 8;
+            int frameBytesRead = (readWordSize + 7) / 8;
             // readLength counts frames, not bytes: readWordSize 24 with readLength 4 gives 12
             // bytes of readData.
             int totalBytesRead = readLength * frameBytesRead;
@@ -642,12 +643,14 @@ namespace sdpApi1.PIC
             ushort txLength = GetSpiControl(0);
             readData = new byte[totalBytesRead];
             int numIterateWrite = frameBytesWrite / MAXSPISIZE; int remainderWrite = frameBytesWrite % MAXSPISIZE; numIterateWrite += remainderWrite == 0 ? 0 : 1;
+            remainderWrite = remainderWrite == 0 ? MAXSPISIZE : remainderWrite;
             // Reads are split at 63 bytes: frameBytesRead 100 gives one 63-byte chunk and then a
-            // final 37-byte chunk.
+            // final 37-byte chunk, and frameBytesRead 126 two 63-byte chunks.
             int numIterateRead = frameBytesRead / MAXFLASHMODESPISIZE; int remainderRead = frameBytesRead % MAXFLASHMODESPISIZE; numIterateRead += remainderRead == 0 ? 0 : 1;
+            remainderRead = remainderRead == 0 ? MAXFLASHMODESPISIZE : remainderRead;
             // Control word for each full 63-byte chunk. It does not get the frame-timer bit.
             ushort flashRxLength = GetSpiControl(MAXFLASHMODESPISIZE);
-            // Control word for the final, shorter chunk, carrying that chunk's exact byte count
+            // Control word for the final chunk, carrying that chunk's exact byte count
             // and the frame-timer bit.
             ushort rxLength = GetSpiControl(remainderRead);
             SetFrameTimer(ref rxLength);
@@ -679,8 +682,8 @@ namespace sdpApi1.PIC
             return 0; // success
         }
         /// <summary>
-        /// Reads readLength frames of readWordSize / 8 bytes each, splitting each frame into chunks
-        /// of at most 63 bytes as writeReadProgLength does.
+        /// Reads readLength frames of readWordSize / 8 bytes each (rounded up), splitting each frame
+        /// into chunks of at most 63 bytes as writeReadProgLength does.
         /// </summary>
         public override int readProgLength(int readLength, out byte[] readData, bool mosiState)
         {
@@ -689,7 +692,7 @@ namespace sdpApi1.PIC
                 throw new ArgumentOutOfRangeException(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(0x5F92));
             }
 
-            int frameBytesRead = readWordSize / 8;
+            int frameBytesRead = (readWordSize + 7) / 8;
             int totalBytesRead = readLength * frameBytesRead;
             if (readLength < 1) {
                 throw new ArgumentOutOfRangeException(GetArgumentOutOfRangeString(true));
@@ -700,6 +703,7 @@ namespace sdpApi1.PIC
             SetFrameTimer(ref rxLength);
             readData = new byte[totalBytesRead];
             int numIterateRead = frameBytesRead / MAXFLASHMODESPISIZE; int remainderRead = frameBytesRead % MAXFLASHMODESPISIZE; numIterateRead += remainderRead == 0 ? 0 : 1;
+            remainderRead = remainderRead == 0 ? MAXFLASHMODESPISIZE : remainderRead;
             ushort flashRxLength = GetSpiControl(MAXFLASHMODESPISIZE);
             ushort morerxLength = GetSpiControl(remainderRead);
             SetFrameTimer(ref morerxLength);

@@ -328,9 +328,8 @@ namespace sdpApi1.SDPK1
         /// GeneralError.getErrorMessage to convert error codes into a human readable string.</para></returns>
         public override int writeU24(uint[] writeData)
         {
-            // Bytes per word are taken as wordSize / 8 with integer division, so a 20-bit word
-            // counts as 2 bytes here although 4 bytes are sent per word.
-            if ((writeData.Length < 1) || (sdp.MAX_PACKET_SIZE < (writeData.Length * (wordSize / 8))))
+            // Each word is sent as 4 bytes whatever its size, so the limit counts 4 bytes per word.
+            if ((writeData.Length < 1) || (sdp.MAX_PACKET_SIZE < (writeData.Length * 4)))
             {
                 throw new ArgumentOutOfRangeException(GetArgumentOutOfRangeString(false));
             }
@@ -365,7 +364,7 @@ namespace sdpApi1.SDPK1
         {
             readData = null;
 
-            if ((readLength < 1) || (sdp.MAX_PACKET_SIZE < (readLength * (wordSize / 8))))
+            if ((readLength < 1) || (sdp.MAX_PACKET_SIZE < (readLength * 4)))
             {
                 throw new ArgumentOutOfRangeException(GetArgumentOutOfRangeString(true));
             }
@@ -406,12 +405,12 @@ namespace sdpApi1.SDPK1
         {
             readData = null;
 
-            if ((writeData.Length < 1) || (sdp.MAX_PACKET_SIZE < (writeData.Length * (wordSize / 8))))
+            if ((writeData.Length < 1) || (sdp.MAX_PACKET_SIZE < (writeData.Length * 4)))
             {
                 throw new ArgumentOutOfRangeException(GetArgumentOutOfRangeString(false));
             }
 
-            if ((readLength < 1) || (sdp.MAX_PACKET_SIZE < (readLength * (wordSize / 8))))
+            if ((readLength < 1) || (sdp.MAX_PACKET_SIZE < (readLength * 4)))
             {
                 throw new ArgumentOutOfRangeException(GetArgumentOutOfRangeString(true));
             }
