@@ -363,7 +363,7 @@ namespace sdpApi1
 
             // Only the lowest reply byte is kept, so pins above bit 7 are dropped from the result
             // in this overload.
-            data = (byte)(scratch[0]);
+            data = scratch[0];
 
             return 0;
         }

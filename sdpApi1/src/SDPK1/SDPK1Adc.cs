@@ -17,9 +17,6 @@ namespace sdpApi1.SDPK1
             this.connector = connector;
             this.sampleRate = sampleRate;
             this.channel = channel;
-            // This assigns the field to itself, so endian keeps whatever value the base class gave
-            // it.
-            endian = endian;
         }
 
         /// <summary>

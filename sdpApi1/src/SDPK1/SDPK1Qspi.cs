@@ -128,7 +128,7 @@ namespace sdpApi1.SDPK1
             headerProperties[0] = RALDAREN_SDP_CMD_QSPI_TRANSFER;
 
             // A pure read sends 0 as the write byte count.
-            headerProperties[1] = (uint)(0);
+            headerProperties[1] = 0;
             headerProperties[2] = (uint)(readLength);
             headerProperties[3] = ParameterCount;
 
@@ -253,7 +253,7 @@ namespace sdpApi1.SDPK1
             uint[] headerProperties = sdp.createHeader();
             headerProperties[0] = RALDAREN_SDP_CMD_QSPI_TRANSFER;
 
-            headerProperties[1] = (uint)(0);
+            headerProperties[1] = 0;
             headerProperties[2] = ((uint)readLength * 2);
             headerProperties[3] = ParameterCount;
 
@@ -380,7 +380,7 @@ namespace sdpApi1.SDPK1
             headerProperties[0] = RALDAREN_SDP_CMD_QSPI_TRANSFER;
 
             //we need to correctly reflect the number of bytes read, so multiply length by 4
-            headerProperties[1] = (uint)(0);
+            headerProperties[1] = 0;
             // The header asks for 4 bytes per word while xferFrom is given the word count.
             headerProperties[2] = ((uint)readLength * 4);
             headerProperties[3] = ParameterCount;
@@ -473,7 +473,7 @@ namespace sdpApi1.SDPK1
             headerProperties[0] = RALDAREN_SDP_CMD_QSPI_TRANSFER;
 
             headerProperties[1] = ((uint)writeData.Length * 4);
-            headerProperties[2] = (uint)0;
+            headerProperties[2] = 0;
             headerProperties[3] = ParameterCount;
 
             InsertConfigParameters(ref headerProperties);
@@ -510,7 +510,7 @@ namespace sdpApi1.SDPK1
             uint[] headerProperties = sdp.createHeader();
             headerProperties[0] = RALDAREN_SDP_CMD_QSPI_TRANSFER;
 
-            headerProperties[1] = (uint)(0);
+            headerProperties[1] = 0;
             headerProperties[2] = ((uint)readLength * 4);
             headerProperties[3] = ParameterCount;
 
