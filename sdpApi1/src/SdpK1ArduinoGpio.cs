@@ -43,7 +43,7 @@ namespace sdpApi1
         /// Constructor
         /// </summary>
         /// <param name="sdp">SdpBase object that represents the ADICUP3029</param>
-        /// <param name="connector">>SdpConnector object that represents the physical connector</param>
+        /// <param name="connector">SdpConnector object that represents the physical connector</param>
         public SdpK1ArduinoGpio(SdpBase sdp, SdpConnector connector)
         {
             // Both references are kept as given; every later command goes through sdp and

@@ -5,13 +5,11 @@ namespace sdpApi1.Enum
     #region Enumerations_And_Classes
 
         /// <summary>
+        /// Option flags to inform the SDP which connector the function should operate on.
         /// connectorA is zero, so it cannot be tested with a flag check, and Any sets every bit, so
         /// a flag check matches every value.
         /// </summary>
         [Flags]
-        /// <summary>
-        /// Option flags to inform the SDP which connector the function should operate on
-        /// </summary>
         public enum SdpConnector
         {
             connectorA = 0x00,
